@@ -155,7 +155,7 @@ public class gamecode : MonoBehaviour {
 				winning.text = "400";
 				totalwinning.text = 400.ToString();
 			}
-			PlayerPrefs.SetInt("cas",PlayerPrefs.GetInt("coin")+(300-(50*(myposition-3))));
+			PlayerPrefs.SetInt("coin",PlayerPrefs.GetInt("coin")+(300-(50*(myposition-3))));
 			mainpanel.SetActive(false);
 			adkey = false;
 			StartCoroutine("looseit");
@@ -251,7 +251,7 @@ public class gamecode : MonoBehaviour {
 
 	void UnityReward(RewardedAdResult result)
 	{
-		if(result == RewardedAdResult.Failed)
+		if(result == RewardedAdResult.Finished)
 		{
 			PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+500);
 		}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Assets.Scripts
+{
+	public class HorseController : MonoBehaviour {
+
+		public float stamina;
+		public static bool isfinalsound;
+	}
+}
