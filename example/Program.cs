@@ -10,10 +10,10 @@ Print("start");
 s.Finish(args[4] == "won", int.Parse(args[5]));
 Print("result");
 string button;
-while ((button = Console.ReadLine()) != null)
+while ((button = Console.ReadLine()?.Trim()) != null)
 {
-	s.Press(button.Trim());
-	Print(button.Trim());
+	s.Press(button);
+	Print(button);
 }
 
 void Print(string step)
