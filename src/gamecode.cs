@@ -169,6 +169,7 @@ public class gamecode : MonoBehaviour {
 				totalwinning.text = "1000";
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+1000);
 			}else{
+				HorseController.isfinalsound = true;
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+2000);
 				winning.text = "2000";
 				totalwinning.text = "2000";
