@@ -149,11 +149,11 @@ public class gamecode : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+200);
 				winning.text = "200";
-				totalwinning.text = 200.ToString();
+				totalwinning.text = "200";
 			}else{
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+400);
 				winning.text = "400";
-				totalwinning.text = 400.ToString();
+				totalwinning.text = "400";
 			}
 			PlayerPrefs.SetInt("coin",PlayerPrefs.GetInt("coin")+(300-(50*(myposition-3))));
 			mainpanel.SetActive(false);
