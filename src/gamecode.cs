@@ -162,14 +162,13 @@ public class gamecode : MonoBehaviour {
 		}
 		if(iswon && adkey == true)
 		{
+			HorseController.isfinalsound = true;
 			if(Application.loadedLevel < 17)
 			{
-				HorseController.isfinalsound = true;
 				winning.text = "1000";
 				totalwinning.text = "1000";
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+1000);
 			}else{
-				HorseController.isfinalsound = true;
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+2000);
 				winning.text = "2000";
 				totalwinning.text = "2000";
